@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Each public method only switches its objects on. Nothing here switches them off again.
+/// </summary>
+public class final_scene_manager : MonoBehaviour
+{
+
+
+    [SerializeField] private GameObject blueball;
+    [SerializeField] private GameObject redball;
+    [SerializeField] private GameObject godCat;
+    [SerializeField] private GameObject pawLeft;
+    [SerializeField] private GameObject pawRight;
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+
+    public void activateGodCat()
+    {
+        godCat.SetActive(true);
+    }
+
+    public void activateBalls()
+    { 
+        blueball.SetActive(true);
+        redball.SetActive(true);
+    }
+
+    public void showPaws()
+    {
+        pawLeft.SetActive(true);
+        pawRight.SetActive(true);
+    }
+}

@@ -1,0 +1,114 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public class game_1_timer : MonoBehaviour
+{
+
+    /// <summary>
+    /// Set in the inspector. Start copies this into totalTime, so the slider shows a fraction of
+    /// the starting value.
+    /// </summary>
+    public float timeRemaining;
+
+    public float enemyInterval;
+
+    private bool timerIsRunning;
+
+
+    [SerializeField] private game_1_game_manager game_manager;
+
+    private float totalTime;
+
+    [SerializeField] private Slider timeSlider;
+    [SerializeField] private TextMeshProUGUI timeText;
+
+    // sounds 
+    [Header("sounds")]
+    [SerializeField] private AudioSource timer;
+
+    private void Start()
+    {
+
+        // initialize time slider
+        timeSlider.value = 0;
+
+        // get total time
+        totalTime = timeRemaining;
+    }
+
+
+    public void startTimer() {
+         timerIsRunning = true;
+         StartCoroutine("flashClock");
+    }
+
+
+
+    void Update()
+    {
+
+        // check if time started
+        if (timerIsRunning)
+        {
+            // If the time is still running
+            if (timeRemaining > 0)
+            {
+                // This can dip slightly below 0 on the last frame. The else branch then clamps it
+                // to 0.
+                timeRemaining -= Time.deltaTime;
+
+                // Runs from 1 down to 0. For example, 30 of 60 seconds left gives 0.5.
+                timeSlider.value = timeRemaining/totalTime;
+                // Rounds to the nearest whole second, so 2.6 shows as 3.
+                timeText.text = Mathf.RoundToInt(timeRemaining).ToString();
+            }
+            else
+            {
+                // When the timer ends 
+                Debug.Log("Time has run out!");
+                timeRemaining = 0;
+                // Cleared before levelFinished runs, so the level is finished only once.
+                timerIsRunning = false;
+
+
+                // end level
+                game_manager.levelFinished();
+
+            }
+        }
+    }
+
+    IEnumerator flashClock()
+    {
+        // Counts from startTimer, not from timeRemaining. With a 60 second timer, the warning
+        // covers the last 10 seconds.
+        yield return new WaitForSeconds(50);
+
+        // play sound
+        timer.Play();
+
+        StartCoroutine("startFlashing");
+
+
+    }
+
+
+    /// <summary>
+    /// Repeats for the rest of the scene, with one black-to-red cycle per second.
+    /// </summary>
+    IEnumerator startFlashing() 
+    {
+        yield return new WaitForSeconds(0.5f);
+
+        timeText.color = Color.black;
+
+        yield return new WaitForSeconds(0.5f);
+
+        timeText.color = Color.red;
+
+        StartCoroutine("startFlashing");
+
+    }
+}

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public partial class FoodRandomiser : MonoBehaviour
@@ -7,30 +8,37 @@ public partial class FoodRandomiser : MonoBehaviour
     /// </summary>
     public float catHealth = 100;
 
-    [System.Serializable]
-    public class foodData
+    /// <summary>
+    /// Shows the three foods one after another, 0.2 seconds apart.
+    /// </summary>
+    IEnumerator animateIn()
     {
-        public Sprite foodSprite;
-        public float foodValue;
-        /// <summary>
-        /// Kept as a string naming which cat sprite to show for this food.
-        /// </summary>
-        public string catSpriteType;
+
+        spriteRendererA.enabled = true;
+
+        yield return new WaitForSeconds(0.2f);
+
+        spriteRendererB.enabled = true;
+
+        yield return new WaitForSeconds(0.2f);
+
+        spriteRendererC.enabled = true;
     }
 
-
-
-    public void start_game()
+    /// <summary>
+    /// Hides the three foods one after another, 0.2 seconds apart.
+    /// </summary>
+    IEnumerator animateOut()
     {
-        StartCoroutine(animateIn());
-    }
 
-    public void timerFinished()
-    {
-        // State 1 on the LevelFinish animator plays the end banner while the food animates out.
-        GameObject.FindWithTag("LevelFinish").GetComponent<Animator>().SetInteger("state", 1);
+        spriteRendererA.enabled = false;
 
-        StartCoroutine( animateOut());
+        yield return new WaitForSeconds(0.2f);
 
+        spriteRendererB.enabled = false;
+
+        yield return new WaitForSeconds(0.2f);
+
+        spriteRendererC.enabled = false;
     }
 }

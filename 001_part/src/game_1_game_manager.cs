@@ -5,36 +5,10 @@ using UnityEngine.SceneManagement;
 
 public partial class game_1_game_manager : MonoBehaviour
 {
-    public int score = 0;
-    public float increaseCountAndSpeedAfter = 0f;
-
-    public int increaseEnemyCountBy = 0;
-    public float increaseEnemySpeedBy = 0f;
-
-    public int maxEnemyOnScreen = 0;
-
-    public bool gameStarted = false;
-
     public void start_game()
     {
 
         StartCoroutine(StartGame());
-    }
-
-    public void onEnemyDeath()
-    {
-        // Local score counts catches one by one, while the shared score gets 2 points per catch.
-        score++;
-        singleton_script.instance.IncreaseScore(2);
-        
-    }
-
-    public void levelFinished()
-    {
-        // Cleared before the transition so nothing counts as in play while the scene fades out.
-        gameStarted = false;
-
-        StartCoroutine(onFinished());
     }
 
     IEnumerator onFinished()
@@ -49,8 +23,7 @@ public partial class game_1_game_manager : MonoBehaviour
 
         yield return new WaitForSeconds(1.6f);
 
-        // Loads by build index, so reordering the build scene list changes where this goes.
-        SceneManager.LoadScene(6);
+        SceneManager.LoadScene("Mini_game_2");
     }
 
 }

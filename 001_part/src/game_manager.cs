@@ -2,13 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class game_manager : MonoBehaviour
+public partial class game_manager : MonoBehaviour
 {
-    public void sequenceEnd()
-    {
-        StartCoroutine(sequence());
-    }
-
     IEnumerator sequence()
     {
         // Wait before the first step so it starts after the opening lasts about 4.1 seconds; later

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class HealthManager : MonoBehaviour
+public partial class HealthManager : MonoBehaviour
 {
     //health within other script
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -15,5 +16,28 @@ public partial class time_manager : MonoBehaviour
     {
         // Starts the countdown that drives timeSlider.
         StartCoroutine(timerSeq());
+    }
+
+    /// <summary>
+    /// Counts timeRemaining down to 0, one frame at a time. The slider shows the fraction of the
+    /// starting time that is left.
+    /// </summary>
+    IEnumerator timerSeq()
+    {
+        float totalTime = timeRemaining;
+
+        while (timeRemaining > 0)
+        {
+            yield return null;
+
+            timeRemaining -= Time.deltaTime;
+
+            if (timeRemaining < 0)
+            {
+                timeRemaining = 0;
+            }
+
+            timeSlider.value = timeRemaining / totalTime;
+        }
     }
 }

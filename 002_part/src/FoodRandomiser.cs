@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// main script for this scene, rendomise sritea and handle health values
 /// </summary>
-public class FoodRandomiser : MonoBehaviour
+public partial class FoodRandomiser : MonoBehaviour
 {
 
 
@@ -20,6 +20,9 @@ public class FoodRandomiser : MonoBehaviour
     public class foodData {
         public Sprite foodSprite;
          public float foodValue;
+        /// <summary>
+        /// Kept as a string naming which cat sprite to show for this food.
+        /// </summary>
          public string catSpriteType;
     }
 
@@ -50,9 +53,6 @@ public class FoodRandomiser : MonoBehaviour
     private int spriteCountB;
     private int spriteCountC;
 
-
-    // health & handlers
-    public float catHealth;
 
     // checks if user input is being taken, once some press they cant press
     private bool canTakeInput;
@@ -124,6 +124,8 @@ public class FoodRandomiser : MonoBehaviour
 
         // start taking input
         canTakeInput = true;
+
+        StartCoroutine(animateIn());
     }
 
     /// <summary>
@@ -402,6 +404,11 @@ public class FoodRandomiser : MonoBehaviour
         GetComponent<game_2_timer>().timeSlider.gameObject.SetActive(false);
 
         StartCoroutine("next_level");
+
+        // State 1 on the LevelFinish animator plays the end banner while the food animates out.
+        GameObject.FindWithTag("LevelFinish").GetComponent<Animator>().SetInteger("state", 1);
+
+        StartCoroutine( animateOut());
 
     }
 

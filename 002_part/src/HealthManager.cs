@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// hadnles sprite changes in the health step
 /// </summary>
-public class HealthManager : MonoBehaviour
+public partial class HealthManager : MonoBehaviour
 {
     // script references
     [SerializeField] private FoodRandomiser foodRandomiser; // randomiser reference
@@ -38,11 +38,6 @@ public class HealthManager : MonoBehaviour
         // change spirte based on value
         spriteRenderer.sprite = newSprite;
 
-    }
-
-    public void ChangeCatHealth()
-    {
-        
     }
 
     void Update()

@@ -27,17 +27,22 @@ public class final_scene_manager : MonoBehaviour
     public void activateGodCat()
     {
         godCat.SetActive(true);
+        // Needs exactly one object tagged "Final" with an Animation component, or this throws.
+        GameObject.FindWithTag("Final").GetComponent<Animation>().Play();
     }
 
     public void activateBalls()
     { 
         blueball.SetActive(true);
         redball.SetActive(true);
+        GameObject.FindWithTag("Balls").GetComponent<Animation>().Play();
     }
 
     public void showPaws()
     {
         pawLeft.SetActive(true);
         pawRight.SetActive(true);
+        // Paws are shown by enabling the renderer, not by an animation.
+        GameObject.FindWithTag("Paws").GetComponent<SpriteRenderer>().enabled = true;
     }
 }

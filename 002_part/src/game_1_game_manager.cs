@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// Runs the shooter. It spawns enemies on one of three waypoint paths, raises their cap and speed
 /// on a fixed period, and hands the score on when the timer ends.
 /// </summary>
-public class game_1_game_manager : MonoBehaviour
+public partial class game_1_game_manager : MonoBehaviour
 {
 
     private float enemySpeed = 3f;
@@ -52,10 +52,9 @@ public class game_1_game_manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Must run before Update starts spawning, because spawnEnemy reads waypoints and the list is
-    /// only built here.
+    /// Builds the waypoint list before the spawning check below starts, because spawnEnemy reads it.
     /// </summary>
-    public void start_game()
+    IEnumerator StartGame()
     {
         timer = GetComponent<game_1_timer>();
 
@@ -77,6 +76,19 @@ public class game_1_game_manager : MonoBehaviour
         gameStarted = true;
 
         player.start_player();
+
+        // check enemy count
+        while(gameStarted == true) {
+            // Spawns while the count is below the cap minus one. With the default cap of 3, new
+            // enemies appear only while fewer than 2 are counted. The count rises before the
+            // coroutine first yields, so this allows at most one spawn per frame.
+            if(enemyCount < maxEnemyOnScreen-1 ) {
+            // start spawn
+            StartCoroutine("spawnEnemy");
+            }
+
+            yield return null;
+        }
     }
 
      
@@ -117,33 +129,23 @@ public class game_1_game_manager : MonoBehaviour
 
 
 
-    private void Update() {
-        // check enemy count
-        if(gameStarted == true) {
-            // Spawns while the count is below the cap minus one. With the default cap of 3, new
-            // enemies appear only while fewer than 2 are counted. The count rises before the
-            // coroutine first yields, so this allows at most one spawn per frame.
-            if(enemyCount < maxEnemyOnScreen-1 ) {
-            // start spawn
-            StartCoroutine("spawnEnemy");
-            }
-        }
-    }
-
-
     /// <summary>
     /// Must be called exactly once for each enemy that goes away, or enemyCount drifts away from
     /// what is really on screen.
     /// </summary>
     public void onEnemyDeath() {
         enemyCount -=1;
+
+        // Local score counts catches one by one, while the shared score gets 2 points per catch.
+        score++;
+        singleton_script.instance.IncreaseScore(2);
     }
 
 
 
     /// <summary>
     /// The closing wait holds nothing back. The next spawn depends only on enemyCount being checked
-    /// in Update.
+    /// in StartGame.
     /// </summary>
     IEnumerator spawnEnemy()
     {
@@ -182,7 +184,10 @@ public class game_1_game_manager : MonoBehaviour
             Singleton.GetComponent<singleton_script>().IncreaseScore(score);
         }
 
-        SceneManager.LoadScene("Mini_game_2");
+        // Cleared before the transition so nothing counts as in play while the scene fades out.
+        gameStarted = false;
+
+        StartCoroutine(onFinished());
     }
 
 

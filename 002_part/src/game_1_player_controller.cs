@@ -50,30 +50,36 @@ public class game_1_player_controller : MonoBehaviour
         spriteRenderer.sprite = beforePoop;
         // start shooting turd-lets
         StartCoroutine("fire");
+
+        // Player movement only begins once this is called, not on scene start.
+        StartCoroutine(move_player());
     }
 
 
-    // Update is called once per frame
-    void Update()
+    // runs once per frame after start_player
+    IEnumerator move_player()
     {
-        // Handle basic movement
-        handleMovement();
-
-
-        // x bound
-        if (transform.position.x > xBound )
+        while (true)
         {
-            // set position to bound 
-            transform.position = new Vector2( xBound, transform.position.y) ;
-        }
+            yield return null;
+
+            // Handle basic movement
+            handleMovement();
+
+
+            // x bound
+            if (transform.position.x > xBound )
+            {
+                // set position to bound 
+                transform.position = new Vector2( xBound, transform.position.y) ;
+            }
   
-        else if (transform.position.x < -xBound )
-        {
-            // set position to bound 
-            transform.position = new Vector2(-xBound, transform.position.y) ;
+            else if (transform.position.x < -xBound )
+            {
+                // set position to bound 
+                transform.position = new Vector2(-xBound, transform.position.y) ;
+            }
         }
-
-        
     }
 
     private void handleMovement()

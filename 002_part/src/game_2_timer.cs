@@ -49,16 +49,20 @@ public class game_2_timer : MonoBehaviour
     public void startTimer() {
          timerIsRunning = true;
          StartCoroutine("flashClock");
+         StartCoroutine(timerSeq());
     }
 
 
 
-    void Update()
+    // runs once per frame while the timer runs
+    IEnumerator timerSeq()
     {
 
         // check if time started
-        if (timerIsRunning)
+        while (timerIsRunning)
         {
+            yield return null;
+
             // If the time is still running
             if (timeRemaining > 0)
             {

@@ -21,5 +21,7 @@ public class game_3_humanScript : MonoBehaviour
 
         // An upward impulse of 30, which requires a Rigidbody2D on this object.
         GetComponent<Rigidbody2D>().AddForce(Vector3.up * 30,ForceMode2D.Impulse);
+        // The human animator uses "state"; 2 is its whacked state.
+        GetComponent<Animator>().SetInteger("state", 2);
     }
 }

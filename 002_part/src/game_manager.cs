@@ -6,7 +6,7 @@ using UnityEngine.Playables;
 /// <summary>
 /// intro logic: pick a dialogue, play the pan cut scene, then start the first mini game
 /// </summary>
-public class game_manager : MonoBehaviour
+public partial class game_manager : MonoBehaviour
 {
     // dialog
     [Header("dialog")]
@@ -69,6 +69,7 @@ public class game_manager : MonoBehaviour
     public void sequenceEnd()
     {
         sequenceEnded = true;
+        StartCoroutine(sequence());
     }
 
 

@@ -1,8 +1,0 @@
-using UnityEngine;
-
-/// <summary>
-/// No behaviour here; it marks the poof object.
-/// </summary>
-public class game_1_poof : MonoBehaviour
-{
-}

@@ -263,8 +263,8 @@ public partial class FoodRandomiser : MonoBehaviour
 
 
 
-        // get ready to take input
-        canTakeInput = true;
+        // get ready to take input, unless the cat is puking: changeSpriteTo allows it again
+        canTakeInput = spriteRendererCat.sprite != vomitSprite;
     }
 
 

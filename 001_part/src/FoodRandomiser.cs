@@ -8,37 +8,30 @@ public partial class FoodRandomiser : MonoBehaviour
     /// </summary>
     public float catHealth = 100;
 
-    /// <summary>
-    /// Shows the three foods one after another, 0.2 seconds apart.
-    /// </summary>
     IEnumerator animateIn()
     {
+        return showFoods(true);
+    }
 
-        spriteRendererA.enabled = true;
-
-        yield return new WaitForSeconds(0.2f);
-
-        spriteRendererB.enabled = true;
-
-        yield return new WaitForSeconds(0.2f);
-
-        spriteRendererC.enabled = true;
+    IEnumerator animateOut()
+    {
+        return showFoods(false);
     }
 
     /// <summary>
-    /// Hides the three foods one after another, 0.2 seconds apart.
+    /// Shows or hides the three foods one after another, 0.2 seconds apart.
     /// </summary>
-    IEnumerator animateOut()
+    IEnumerator showFoods(bool shown)
     {
 
-        spriteRendererA.enabled = false;
+        spriteRendererA.enabled = shown;
 
         yield return new WaitForSeconds(0.2f);
 
-        spriteRendererB.enabled = false;
+        spriteRendererB.enabled = shown;
 
         yield return new WaitForSeconds(0.2f);
 
-        spriteRendererC.enabled = false;
+        spriteRendererC.enabled = shown;
     }
 }

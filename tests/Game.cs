@@ -37,6 +37,19 @@ static class Game
         }
     }
 
+    /// <summary>
+    /// The food game's end: Mini_game_3 loads after next_level's 3 s wait, which ends in
+    /// 0.2 s from here, and the shared score gets what was eaten.
+    /// </summary>
+    public static void LoadsMiniGame3After(float seconds, float eaten)
+    {
+        Run("wait " + seconds);
+        Assert.Equal("Mini_game_2", Scene);
+        Run("wait 0.2");
+        Assert.Equal("Mini_game_3", Scene);
+        Assert.Equal((int)eaten, Shared);
+    }
+
     public static GameObject Obj(string name) => Engine.Objects.First(o => o.name == name);
 
     public static List<GameObject> All(string name) => Engine.Objects.Where(o => o.name == name).ToList();

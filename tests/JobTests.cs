@@ -146,11 +146,7 @@ public class JobTests
         Assert.Equal(1, Get<Animator>("LevelFinish").GetInteger("state"));
         Run("wait 0.5");
         Assert.True(Foods.All(f => !Get<SpriteRenderer>(f).enabled));
-        Run("wait 2.4");
-        Assert.Equal("Mini_game_2", Scene);
-        Run("wait 0.2");
-        Assert.Equal("Mini_game_3", Scene);
-        Assert.Equal((int)eaten, Shared);
+        LoadsMiniGame3After(2.4f, eaten);
     }
 
     [Fact]

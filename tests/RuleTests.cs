@@ -91,11 +91,7 @@ public class RuleTests
         Assert.True(Get<VideoPlayer>("video_screen").isPlaying);
         Assert.False(Obj("frames").activeSelf);
         Assert.False(Obj("timeSlider").activeSelf);
-        Run("wait 2.6");
-        Assert.Equal("Mini_game_2", Scene);
-        Run("wait 0.2");
-        Assert.Equal("Mini_game_3", Scene);
-        Assert.Equal((int)eaten, Shared);
+        LoadsMiniGame3After(2.6f, eaten);
     }
 
     [Fact]

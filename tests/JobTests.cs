@@ -35,8 +35,12 @@ public class JobTests
         Assert.True(Obj("hellDialogue").activeSelf);
         Run("wait 2.9");
         Assert.Equal(PlayState.Paused, Get<PlayableDirector>("panSequence").state);
+        var plays = 0;
+        Get<PlayableDirector>("panSequence").played += d => plays++;
         Run("wait 0.2");
         Assert.Equal(PlayState.Playing, Get<PlayableDirector>("panSequence").state);
+        Run("wait 1");
+        Assert.Equal(1, plays);
 
         Run("send GameManager sequenceEnd", "wait 4");
         Assert.False(Obj("pawLeft").activeSelf);

@@ -46,9 +46,10 @@ public partial class game_manager : MonoBehaviour
         }
 
         // The pan is triggered once two arrow presses have been counted, in any mix of left and
-        // right.
+        // right. The count then moves on, so the pan starts only once.
         if(keyPressed == 2) {
             StartCoroutine("pan");
+            keyPressed++;
         }
     }
 

@@ -40,7 +40,13 @@ namespace UnityEngine.Playables
     {
         public PlayState state { get; private set; }
 
-        public void Play() => state = PlayState.Playing;
+        public event System.Action<PlayableDirector> played;
+
+        public void Play()
+        {
+            state = PlayState.Playing;
+            played?.Invoke(this);
+        }
     }
 }
 

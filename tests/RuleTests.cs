@@ -40,12 +40,17 @@ public class RuleTests
     {
         Play.Start("Mini_game_2");
         Run("send GameManager start_game", "wait 0.5");
-        var side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball");
-        while (side < 0)
+        int Hairball()
         {
-            Run(FoodKeys[System.Array.FindIndex(Foods, f => FoodValue[Sprite(f)] < 15)], "wait 0.3");
-            side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball");
+            var side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball");
+            while (side < 0)
+            {
+                Run(FoodKeys[System.Array.FindIndex(Foods, f => FoodValue[Sprite(f)] < 15)], "wait 0.3");
+                side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball");
+            }
+            return side;
         }
+        var side = Hairball();
         var cat = Sprite("cat");
 
         Run(FoodKeys[side]);
@@ -61,6 +66,12 @@ public class RuleTests
         Assert.Equal(cat, Sprite("cat"));
         Run(FoodKeys[(side + 1) % 3]);
         Assert.True(Obj("nomnom1").activeSelf);
+
+        // time runs out while the cat pukes: the muscle cat stays
+        side = Hairball();
+        Until(() => Get<game_2_timer>("GameManager").timeRemaining < 0.5f, 60);
+        Run(FoodKeys[side], "wait 1");
+        Assert.Equal("muscleCat", Sprite("cat"));
     }
 
     [Fact]

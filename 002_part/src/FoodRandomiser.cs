@@ -354,7 +354,7 @@ public partial class FoodRandomiser : MonoBehaviour
 
 
         // right press
-        if(Input.GetKeyDown(KeyCode.RightArrow) && canTakeInput == true) {
+        else if(Input.GetKeyDown(KeyCode.RightArrow) && canTakeInput == true) {
             
             // dont take input till current one ends
             canTakeInput = false;
@@ -414,7 +414,7 @@ public partial class FoodRandomiser : MonoBehaviour
 
     /// <summary>
     /// Shakes the screen and shows the given sprite for one second. It then restores the sprite
-    /// that was showing before and allows input again.
+    /// that was showing before, unless another has been shown meanwhile, and allows input again.
     /// </summary>
     IEnumerator changeSpriteTo(Sprite spr) 
     {
@@ -424,7 +424,9 @@ public partial class FoodRandomiser : MonoBehaviour
 
         yield return new WaitForSeconds(1); 
     
-        spriteRendererCat.sprite = previousSprite;
+        if(spriteRendererCat.sprite == spr) {
+            spriteRendererCat.sprite = previousSprite;
+        }
         canTakeInput = true;
         
     }

@@ -128,7 +128,7 @@ public static class Scenes
         var crouch = Add<BoxCollider2D>(player, ("offset", new Vector2(0, -0.5f)));
         crouch.enabled = false;
         var stand = Add<BoxCollider2D>(player, ("size", new Vector2(1, 2)));
-        Add<mini_game_2_player>(player, ("jumpSpeed", 400f), ("crouchCollider", crouch), ("standCollider", stand));
+        Add<mini_game_2_player>(player, ("jumpSpeed", 8f), ("crouchCollider", crouch), ("standCollider", stand));
         Add<ObstacleSpawner>(Make("ObstacleSpawner", 10, -3), ("obstaclePrefab", new[] { Obstacle("box", 4), Obstacle("cone", 6) }),
             ("minSpawnInterval", 1f), ("maxSpawnInterval", 3f), ("speedModifier", 1.5f));
         Add<time_manager>(Make("time_manager"), ("timeRemaining", 30f), ("timeSlider", Add<Slider>(Make("timeSlider"))));

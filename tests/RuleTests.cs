@@ -120,6 +120,26 @@ public class RuleTests
     }
 
     [Fact]
+    public void Runner_jumps_as_high_at_any_frame_rate()
+    {
+        Play.Start("Runner");
+        var player = Obj("player").transform;
+        float Peak(float step)
+        {
+            Until(() => player.position.y < -2.49f, 2);
+            Engine.Frame(step, KeyCode.W);
+            var top = player.position.y;
+            for (var t = 0f; t < 1; t += step)
+            {
+                Engine.Frame(step);
+                top = System.Math.Max(top, player.position.y);
+            }
+            return top;
+        }
+        Assert.Equal(Peak(1f / 50), Peak(1f / 100), 1);
+    }
+
+    [Fact]
     public void Obstacles_are_removed_past_leftBound()
     {
         Play.Start("Runner");

@@ -22,7 +22,7 @@ public class mini_game_2_player : MonoBehaviour
     private void handleInput() {
         // W for jump
         if(Input.GetKeyDown(KeyCode.W) && canJump == true) {
-            transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, jumpSpeed * Time.deltaTime),ForceMode2D.Impulse);
+            transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, jumpSpeed),ForceMode2D.Impulse);
             // The jump comes back only on touching an object tagged ground.
             canJump = false;
        }

@@ -42,11 +42,10 @@ public class RuleTests
         Run("send GameManager start_game", "wait 0.5");
         int Hairball()
         {
-            var side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball");
-            while (side < 0)
+            int side;
+            while ((side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball")) < 0)
             {
                 Run(FoodKeys[System.Array.FindIndex(Foods, f => FoodValue[Sprite(f)] < 15)], "wait 0.3");
-                side = System.Array.FindIndex(Foods, f => Sprite(f) == "hairball");
             }
             return side;
         }

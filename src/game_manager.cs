@@ -42,7 +42,7 @@ public partial class game_manager : MonoBehaviour
 
             heavenDialogue.SetActive(false);
             hellDialogue.SetActive(true);
-            keyPressed++;;
+            keyPressed++;
         }
 
         // The pan is triggered once two arrow presses have been counted, in any mix of left and

@@ -149,7 +149,6 @@ public partial class game_1_game_manager : MonoBehaviour
     /// </summary>
     IEnumerator spawnEnemy()
     {
-        GameObject source;
         GameObject enemy;
         game_1_enemy_controller script;
 
@@ -157,8 +156,7 @@ public partial class game_1_game_manager : MonoBehaviour
         int waypointIndex = Random.Range(0, waypoints.Count);
 
         // spawn enemy
-        source = enemies[Random.Range(0, enemies.Length)];
-        enemy = Instantiate(source);
+        enemy = Instantiate(enemies[Random.Range(0, enemies.Length)]);
 
         script = enemy.GetComponent<game_1_enemy_controller>();
         script.game_manager = gameObject;

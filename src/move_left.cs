@@ -9,7 +9,7 @@ public class move_left : MonoBehaviour
     void Update()
     {
         // sprite movement
-        transform.position += new Vector3(-1f, 0f, 0f) * speed * Time.deltaTime;
+        transform.position += Vector3.left * speed * Time.deltaTime;
 
         // leftBound must lie past the camera's left edge, or objects vanish while still visible.
         if (transform.position.x < leftBound)       //check if object has surpassed camera, destroy when it does

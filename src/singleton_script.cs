@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class singleton_script : MonoBehaviour
+public class singleton_script : MonoBehaviour
 {
     [HideInInspector]
     public int xp_score;

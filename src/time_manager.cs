@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class time_manager : MonoBehaviour
+public class time_manager : MonoBehaviour
 {
 
     public float timeRemaining = 10f;
